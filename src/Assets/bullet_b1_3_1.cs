@@ -1,0 +1,41 @@
+using UnityEngine;
+
+public class bullet_b1_3_1 : MonoBehaviour
+{
+    float speed;
+    Vector2 move_delta;
+    int cnt;
+    int graze_flag;
+    void Start()
+    {
+        speed = GM.instance.e_bl_base_spd * (float)(0.8f + (float)GM.instance.stage / 200f);
+        graze_flag = 1;
+    }
+
+    void Update()
+    {
+        if (cnt > 30 && cnt <= 120)
+        {
+            transform.Rotate(0, 0, -0.8f);
+        }
+        move_delta = new Vector2(speed * Mathf.Cos(transform.rotation.eulerAngles.z * Mathf.PI / 180),
+                                              speed * Mathf.Sin(transform.rotation.eulerAngles.z * Mathf.PI / 180));
+        transform.Translate(move_delta);
+        graze_add();
+        if (transform.position.x > 900 || transform.position.x < -100 || transform.position.y > 900 || transform.position.y < -100
+            || GM.instance.count < 180 || GM.instance.char_muteki_cnt > 0 || GM.instance.result_flag != 0)
+        {
+            Destroy(this.gameObject);
+        }
+        cnt++;
+    }
+    void graze_add()
+    {
+        if ((transform.position.x - GM.instance.char_position.x) * (transform.position.x - GM.instance.char_position.x) +
+            (transform.position.y - GM.instance.char_position.y) * (transform.position.y - GM.instance.char_position.y) <= 900 && graze_flag == 1)
+        {
+            GM.instance.graze++;
+            graze_flag = 0;
+        }
+    }
+}
