@@ -43,7 +43,40 @@ public static class Game
             if (text != null) screen.AppendLine(gameObject.name + ": " + text.text?.Replace("\n", "\n    "));
             if (gameObject.name == "pointer") screen.AppendLine("pointer: " + Place(gameObject.transform.localPosition));
         }
+        if (Engine.Scene == "MAIN") Field(screen);
         return screen.ToString();
+    }
+
+    static void Field(StringBuilder screen)
+    {
+        var player = GameObject.Find("player").transform.position;
+        screen.AppendLine("player: " + Place(player));
+        screen.AppendLine("HP: " + GameObject.Find("HP").transform.localScale.x);
+        int count = 0;
+        GameObject nearest = null;
+        foreach (var bullet in EnemyBullets())
+        {
+            count++;
+            if (nearest == null || Distance(bullet, player) < Distance(nearest, player)) nearest = bullet;
+        }
+        screen.AppendLine("enemy bullets: " + count + (nearest == null ? "" : ", nearest at " + Place(nearest.transform.position)));
+    }
+
+    // The enemy bullets in play: shown, and on the field (x 190..600, y 95..655).
+    public static IEnumerable<GameObject> EnemyBullets()
+    {
+        foreach (var gameObject in Engine.Objects)
+        {
+            var place = gameObject.transform.position;
+            if (gameObject.activeSelf && gameObject.tag == "enemy_bullet"
+                && place.x >= 190 && place.x <= 600 && place.y >= 95 && place.y <= 655) yield return gameObject;
+        }
+    }
+
+    static float Distance(GameObject bullet, Vector2 player)
+    {
+        var place = bullet.transform.position;
+        return (place.x - player.x) * (place.x - player.x) + (place.y - player.y) * (place.y - player.y);
     }
 
     static string Place(Vector2 place) =>

@@ -13,6 +13,8 @@ public static class Scenes
             case "TITLE": Title(); break;
             case "INFORMATION": Information(); break;
             case "CREDIT": Make("CREDIT").AddComponent<CREDIT>(); break;
+            case "MAIN": Play(); break;
+            case "RESULT": Result(); break;
             default:
                 Console.WriteLine("The start cannot lay out the scene " + scene + ".");
                 Application.Quit();
@@ -51,6 +53,122 @@ public static class Scenes
         var information = Make("Information").AddComponent<global::Information>();
         information.page2 = Panel("page2");
         information.page_num = Label("page_num");
+    }
+
+    static void Play()
+    {
+        var player = Make("player", 395, 150);
+        player.AddComponent<Rigidbody2D>();
+        player.AddComponent<CircleCollider2D>().radius = 3;
+        player.AddComponent<AudioSource>();
+        player.AddComponent<char_move>();
+        player.AddComponent<atarihantei>();
+        var shot = Engine.Prefab("ch_bullet");
+        shot.tag = "char_bullet";
+        shot.AddComponent<CircleCollider2D>().radius = 8;
+        player.AddComponent<blshoot_char>().ch_bullet = shot;
+
+        var enemy = Make("enemy", GM.instance.enemy_position.x, GM.instance.enemy_position.y);
+        enemy.AddComponent<Rigidbody2D>();
+        enemy.AddComponent<CircleCollider2D>().radius = 40;
+        enemy.AddComponent<AudioSource>();
+        enemy.AddComponent<enemy_pattern>().time = Label("time");
+        var shoot = enemy.AddComponent<blshoot_enemy>();
+        shoot.bullet_enemy_1 = Bullet("bullet_enemy_1", 5);
+        shoot.bullet_enemy_3 = Bullet("bullet_enemy_3", 5);
+        shoot.bullet_enemy_4 = Bullet("bullet_enemy_4", 5);
+        shoot.bullet_enemy_6 = Bullet("bullet_enemy_6", 5);
+        shoot.bullet_enemy_10 = Bullet("bullet_enemy_10", 5);
+        shoot.bullet_enemy_11 = Bullet("bullet_enemy_11", 12);
+        shoot.bullet_enemy_13 = Bullet("bullet_enemy_13", 5);
+        shoot.bullet_enemy_14 = Bullet("bullet_enemy_14", 5);
+        shoot.bullet_enemy_15 = Bullet("bullet_enemy_15", 5);
+        shoot.bullet_enemy_16 = Bullet("bullet_enemy_16", 14);
+        var big = Bullet("bullet_enemy_2", 14);
+        big.AddComponent<bullet_e_b0_2>().sub_bullet = Bullet("sub_bullet", 5);
+        big.GetComponent<bullet_e_b0_2>().sub_bullet.AddComponent<bullet_b1_2>();
+        shoot.bullet_enemy_2 = big;
+        shoot.bullet_enemy_5 = Bullet("bullet_enemy_5", 14);
+        shoot.bullet_enemy_5.AddComponent<bullet_b0_0>();
+        shoot.bullet_enemy_7 = Bullet("bullet_enemy_7", 5);
+        shoot.bullet_enemy_7.AddComponent<bullet_b1_3_1>();
+        shoot.bullet_enemy_8 = Bullet("bullet_enemy_8", 5);
+        shoot.bullet_enemy_8.AddComponent<bullet_b1_4>();
+        shoot.bullet_enemy_9 = Bullet("bullet_enemy_9", 5);
+        shoot.bullet_enemy_9.AddComponent<bullet_b1_5_1>();
+        shoot.lz_enemy_1 = Laser("lz_enemy_1");
+        shoot.lz_enemy_1.AddComponent<bullet_lz_B1>();
+        shoot.lz_enemy_2 = Laser("lz_enemy_2");
+        shoot.lz_enemy_2.AddComponent<bullet_lz_B2>();
+        shoot.lz_enemy_line_1 = Engine.Prefab("lz_enemy_line_1");
+        shoot.lz_enemy_line_1.AddComponent<bullet_lz_W>().lz_main_1 = shoot.lz_enemy_1;
+        shoot.lz_enemy_line_2 = Engine.Prefab("lz_enemy_line_2");
+        shoot.lz_enemy_line_2.AddComponent<bullet_lz_W_1>();
+
+        foreach (var name in new[] { "b4_0", "b4_4", "bl_laz_Y_sub" })
+        {
+            var template = Make(name, -1000, -1000);
+            template.tag = "enemy_bullet";
+            template.AddComponent<CircleCollider2D>().radius = name == "bl_laz_Y_sub" ? 12 : 4;
+        }
+
+        Make("HP").AddComponent<HP>();
+        Make("parameter_main").AddComponent<parameter_main>().graze_tex = Label("graze_tex");
+        Scripted<bomb_NUM>("bomb_NUM");
+        Scripted<player_NUM>("player_NUM");
+        Scripted<NEXTSTAGE_timer>("NEXTSTAGE_timer");
+        Scripted<STAGE_CLEAR>("STAGE_CLEAR");
+        Make("STAGE_ap").AddComponent<STAGE_ap>().stage_tex = Label("stage_tex");
+        var gameOver = Make("go_system");
+        gameOver.AddComponent<AudioSource>();
+        var system = gameOver.AddComponent<go_system>();
+        system.back = Panel("back");
+        system.pointer = Make("pointer");
+        system.text1 = Label("text1");
+        system.text2 = Label("text2");
+        system.text3 = Label("text3");
+        var particle = Make("Particle_player");
+        particle.AddComponent<ParticleSystem>();
+        particle.AddComponent<Particle_player>();
+        var back1 = Make("back", 400, 490);
+        var back2 = Make("back", 400, 1330);
+        back1.AddComponent<back>().back_next = back2;
+        back2.AddComponent<back>().back_next = back1;
+    }
+
+    static void Result()
+    {
+        var result = Make("RESULT").AddComponent<RESULT>();
+        result.selected_stage = Label("selected_stage");
+        result.score_tex = Label("score_tex");
+        result.result_c = Panel("result_c");
+        result.result_g = Panel("result_g");
+    }
+
+    static GameObject Bullet(string name, float radius)
+    {
+        var bullet = Engine.Prefab(name);
+        bullet.tag = "enemy_bullet";
+        bullet.AddComponent<CircleCollider2D>().radius = radius;
+        return bullet;
+    }
+
+    // A laser reaches from its pivot along local -y; localScale sets its width and length.
+    static GameObject Laser(string name)
+    {
+        var laser = Engine.Prefab(name);
+        laser.tag = "enemy_bullet";
+        var box = laser.AddComponent<BoxCollider2D>();
+        box.size = new Vector2(0.5f, 10);
+        box.offset = new Vector2(0, -5);
+        return laser;
+    }
+
+    static void Scripted<T>(string name) where T : Component, new()
+    {
+        var gameObject = Make(name);
+        gameObject.AddComponent<Text>();
+        gameObject.AddComponent<T>();
     }
 
     static GameObject Make(string name, float x = 0, float y = 0)
