@@ -151,6 +151,7 @@ public class MainTests : Play
         RunUntil(() => GM.instance.result_flag == 2);
         Run("1");
         Assert.Equal("GAMEOVER", Text("text1"));
+        Assert.Empty(Game.EnemyBullets());
         Assert.Equal(new Vector3(395, 150, 0), Place("player"));
     }
 
