@@ -22,6 +22,12 @@ public static class Game
     {
         var words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
         if (words.Length == 0) return;
+        if (words[0] == "type")
+        {
+            var name = GameObject.Find("SAVE")?.GetComponent<Text>();
+            if (name != null) name.text = words.Length > 1 ? words[1] : "";
+            return;
+        }
         var keys = new List<KeyCode>();
         for (int i = 1; i < words.Length; i++)
         {

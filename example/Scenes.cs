@@ -15,6 +15,8 @@ public static class Scenes
             case "CREDIT": Make("CREDIT").AddComponent<CREDIT>(); break;
             case "MAIN": Play(); break;
             case "RESULT": Result(); break;
+            case "SAVE": Save(); break;
+            case "RANKING": Ranking(); break;
             default:
                 Console.WriteLine("The start cannot lay out the scene " + scene + ".");
                 Application.Quit();
@@ -143,6 +145,24 @@ public static class Scenes
         result.score_tex = Label("score_tex");
         result.result_c = Panel("result_c");
         result.result_g = Panel("result_g");
+    }
+
+    static void Save()
+    {
+        Scripted<SAVE>("SAVE");
+        Scripted<RESULT_SCORE>("RESULT_SCORE");
+        Scripted<RESULT_EXSCORE>("RESULT_EXSCORE");
+        Scripted<TEXT_syougou>("TEXT_syougou");
+    }
+
+    static void Ranking()
+    {
+        Make("RANKING").AddComponent<RANKING>();
+        Make("SAVEDETA_LOAD").AddComponent<SAVEDETA_LOAD>();
+        Make("re_initialize").AddComponent<re_initialize>();
+        Scripted<STAGE_rank>("STAGE_rank");
+        Scripted<name_rank>("name_rank");
+        Scripted<score_ex_rank>("score_ex_rank");
     }
 
     static GameObject Bullet(string name, float radius)

@@ -3,7 +3,7 @@ namespace UnityEngine.UI
 {
     public class Text : Component
     {
-        public string text;
+        public string text = "";
     }
 }
 
