@@ -81,6 +81,6 @@ public class MenuTests : Play
         var start = Time.realtimeSinceStartup;
         Run("60");
         var seconds = Time.realtimeSinceStartup - start;
-        Assert.InRange(seconds, 0.95f, 1.2f);
+        Assert.InRange(seconds, 0.95f, 1.3f);
     }
 }

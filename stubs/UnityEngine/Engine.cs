@@ -14,12 +14,11 @@ namespace UnityEngine
         internal static readonly HashSet<GameObject> doomed = new HashSet<GameObject>();
         static HashSet<(Collider2D, Collider2D)> touching = new HashSet<(Collider2D, Collider2D)>();
         internal static string pendingScene;
-        internal static bool quitting;
 
         public static Action<string> LayOut;
         public static string Scene { get; private set; }
         public static int FrameCount { get; private set; }
-        public static bool Quitting => quitting;
+        public static bool Quitting { get; internal set; }
         public static IEnumerable<GameObject> Objects => objects;
 
         public static void Reset()
@@ -30,7 +29,7 @@ namespace UnityEngine
             doomed.Clear();
             touching.Clear();
             pendingScene = null;
-            quitting = false;
+            Quitting = false;
             FrameCount = 0;
             Input.held.Clear();
             Input.heldBefore.Clear();

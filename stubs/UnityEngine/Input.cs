@@ -38,7 +38,7 @@ namespace UnityEngine
     {
         public static int targetFrameRate { get; set; }
 
-        public static void Quit() => Engine.quitting = true;
+        public static void Quit() => Engine.Quitting = true;
     }
 
     public static class QualitySettings

@@ -6,7 +6,7 @@ namespace UnityEngine
 {
     public static class PlayerPrefs
     {
-        const string File = "playerprefs.txt";
+        const string FileName = "playerprefs.txt";
         static Dictionary<string, string> values;
 
         static Dictionary<string, string> Values
@@ -15,9 +15,9 @@ namespace UnityEngine
             {
                 if (values != null) return values;
                 values = new Dictionary<string, string>();
-                if (System.IO.File.Exists(File))
+                if (File.Exists(FileName))
                 {
-                    foreach (var line in System.IO.File.ReadAllLines(File))
+                    foreach (var line in File.ReadAllLines(FileName))
                     {
                         var parts = line.Split('\t', 2);
                         if (parts.Length == 2) values[parts[0]] = parts[1];
@@ -43,7 +43,7 @@ namespace UnityEngine
         {
             var lines = new List<string>();
             foreach (var pair in Values) lines.Add(pair.Key + "\t" + pair.Value);
-            System.IO.File.WriteAllLines(File, lines);
+            File.WriteAllLines(FileName, lines);
         }
     }
 }
