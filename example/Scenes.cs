@@ -86,10 +86,10 @@ public static class Scenes
         shoot.bullet_enemy_14 = Bullet("bullet_enemy_14", 5);
         shoot.bullet_enemy_15 = Bullet("bullet_enemy_15", 5);
         shoot.bullet_enemy_16 = Bullet("bullet_enemy_16", 14);
-        var big = Bullet("bullet_enemy_2", 14);
-        big.AddComponent<bullet_e_b0_2>().sub_bullet = Bullet("sub_bullet", 5);
-        big.GetComponent<bullet_e_b0_2>().sub_bullet.AddComponent<bullet_b1_2>();
-        shoot.bullet_enemy_2 = big;
+        var sub = Bullet("sub_bullet", 5);
+        sub.AddComponent<bullet_b1_2>();
+        shoot.bullet_enemy_2 = Bullet("bullet_enemy_2", 14);
+        shoot.bullet_enemy_2.AddComponent<bullet_e_b0_2>().sub_bullet = sub;
         shoot.bullet_enemy_5 = Bullet("bullet_enemy_5", 14);
         shoot.bullet_enemy_5.AddComponent<bullet_b0_0>();
         shoot.bullet_enemy_7 = Bullet("bullet_enemy_7", 5);

@@ -130,8 +130,8 @@ namespace UnityEngine
                     if (!(mine is Collider2D own)) continue;
                     foreach (var other in colliders)
                     {
-                        if (other.gameObject == body) continue;
-                        if (other.gameObject.GetComponent<Rigidbody2D>() != null && bodies.IndexOf(other.gameObject) < bodies.IndexOf(body)) continue;
+                        var otherBody = bodies.IndexOf(other.gameObject);
+                        if (otherBody >= 0 && otherBody <= bodies.IndexOf(body)) continue;
                         if (!own.Overlaps(other)) continue;
                         now.Add((own, other));
                         if (!touching.Contains((own, other))) entered.Add((own, other));
