@@ -31,10 +31,10 @@ public static class Game
         var keys = new List<KeyCode>();
         for (int i = 1; i < words.Length; i++)
         {
-            if (!Enum.TryParse(words[i], out KeyCode key)) throw new FormatException(words[i]);
+            if (!Enum.TryParse(words[i], out KeyCode key) || key.ToString() != words[i]) throw new FormatException(words[i]);
             keys.Add(key);
         }
-        var frames = int.Parse(words[0]);
+        if (!int.TryParse(words[0], out var frames)) throw new FormatException(words[0]);
         for (int i = 0; i < frames && !Engine.Quitting; i++) Engine.Frame(keys);
     }
 

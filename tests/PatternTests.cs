@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -47,6 +48,38 @@ public class PatternTests : Play
         Assert.Contains(made, o => !o.activeSelf);
         var fired = (800 - 180) / 30 * 32;
         Assert.True(made.Count < fired / 2);
+
+        // A bullet that comes back flies along its new angle (twice its z, as Translate turns it).
+        PlayStage(1, 4);
+        Run("800 LeftArrow DownArrow");
+        for (int i = 0; i < 100; i++)
+        {
+            var flying = Engine.Objects.Where(o => o.activeSelf && o.name == "bullet_enemy_14(Clone)")
+                .Select(o => (o, o.transform.position, o.transform.eulerAngles.z)).ToList();
+            Run("1 LeftArrow DownArrow");
+            foreach (var (bullet, from, z) in flying.Where(f => f.o.activeSelf))
+            {
+                var to = bullet.transform.position;
+                var length = System.MathF.Sqrt((to.x - from.x) * (to.x - from.x) + (to.y - from.y) * (to.y - from.y));
+                Assert.Equal(Mathf.Cos(z * Mathf.PI / 90), (to.x - from.x) / length, 2);
+                Assert.Equal(Mathf.Sin(z * Mathf.PI / 90), (to.y - from.y) / length, 2);
+            }
+        }
+
+        // A laser that comes back turns away from 45° again: down from below it, up from above it.
+        PlayStage(3, 5);
+        Run("179 LeftArrow DownArrow");
+        var back = new List<(Transform, float)>();
+        int comebacks = 0;
+        for (int i = 0; i < 1500; i++)
+        {
+            var kept = Engine.Objects.Where(o => o.name == "bullet_enemy_11(Clone)" && !o.activeSelf).ToList();
+            Run("1");
+            foreach (var (laser, z) in back) Assert.Equal(z < 45, laser.eulerAngles.z < z);
+            back = kept.Where(o => o.activeSelf).Select(o => (o.transform, o.transform.eulerAngles.z)).ToList();
+            comebacks += back.Count;
+        }
+        Assert.True(comebacks > 5);
     }
 
     [Fact]

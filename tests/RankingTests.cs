@@ -57,11 +57,19 @@ public class RankingTests : Play
         Run("type TOP");
         Run("121 Space");
 
+        Begin("SAVE");
+        GM.instance.stage = 101;
+        GM.instance.char_num = 0;
+        GM.instance.char_bomb = 0;
+        Run("1");
+        Run("type NONE");
+        Run("121 Space");
+
         Begin("RANKING");
         Run("1");
-        Assert.StartsWith("TOP\nFIRST\nMID\nSECOND\nRANDOMER", Text("name_rank"));
-        Assert.StartsWith("104\n90\n79\n50\n0", Text("STAGE_rank"));
-        Assert.StartsWith("7\n5\n0\n0", Text("score_ex_rank"));
+        Assert.StartsWith("TOP\nNONE\nFIRST\nMID\nSECOND\nRANDOMER", Text("name_rank"));
+        Assert.StartsWith("104\n100\n90\n79\n50\n0", Text("STAGE_rank"));
+        Assert.StartsWith("7\n0\n5\n0\n0", Text("score_ex_rank"));
     }
 
     [Fact]

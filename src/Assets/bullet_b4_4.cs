@@ -63,7 +63,7 @@ public class bullet_b4_4 : MonoBehaviour
                 speed += GM.instance.e_bl_base_spd * 0.01f;
                 if (speed >= GM.instance.e_bl_base_spd * (0.8f + GM.instance.stage / 80f))
                 {
-                    speed = GM.instance.e_bl_base_spd * (0.8f + (float)GM.instance.stage / 60);
+                    speed = GM.instance.e_bl_base_spd * (0.8f + (float)GM.instance.stage / 80);
                 }
             }
             else
@@ -71,7 +71,7 @@ public class bullet_b4_4 : MonoBehaviour
                 speed += GM.instance.e_bl_base_spd * 0.03f;
                 if (speed >= GM.instance.e_bl_base_spd * (1.5f + GM.instance.stage / 80f))
                 {
-                    speed = GM.instance.e_bl_base_spd * (1.5f + (float)GM.instance.stage / 40);
+                    speed = GM.instance.e_bl_base_spd * (1.5f + (float)GM.instance.stage / 80);
                 }
             }
         }
@@ -85,7 +85,6 @@ public class bullet_b4_4 : MonoBehaviour
         {
             cnt = 0;
             speed = 0;
-            maxcnt = 60;
             graze_flag = 1;
             move_delta = new Vector2(0, 0);
             e3_bl_pool.Release(this.gameObject);

@@ -34,12 +34,12 @@ public class bullet_e_4_0_1 : MonoBehaviour
             speed = GM.instance.e_bl_base_spd * 1.8f;
         }
 
+        if (cnt == 0)
+        {
+            rotate_z = transform.rotation.eulerAngles.z;
+        }
         if (GM.instance.bl_pattern == 25)
         {
-            if (cnt == 0)
-            {
-                rotate_z = transform.rotation.eulerAngles.z;
-            }
             if (cnt < 120)
             {
                 rotate_z -= 0.6f;

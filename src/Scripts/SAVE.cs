@@ -82,7 +82,7 @@ public class SAVE : MonoBehaviour {
         if(score >= 100){
             for(int i = 0; i < maxrank; i++)
             {
-                if (ex_score > rank_exscore[i] && dbl_brock == true)
+                if ((ex_score > rank_exscore[i] || score > rank_score[i]) && dbl_brock == true)
                 {
                     for (int d = maxrank; d > i; d--)
                     {

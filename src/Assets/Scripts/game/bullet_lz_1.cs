@@ -100,6 +100,7 @@ public class bullet_lz_1 : MonoBehaviour
             || GM.instance.result_flag != 0)
         {
             cnt = 0;
+            ptn = 0;
             graze_flag = 1;
             e11_bl_pool.Release(gameObject);
         }
