@@ -7,14 +7,14 @@ public class bullet_b0_0 : MonoBehaviour
     void Start()
     {
         graze_flag = 1;
-        speed = GM.instance.e_bl_base_spd * (float)(0.9f + (float)GM.instance.stage / 200f);
+        speed = GM.instance.e_bl_base_spd * (0.9f + GM.instance.stage / 200f);
         move_delta = new Vector2(speed * Mathf.Cos(transform.rotation.eulerAngles.z * Mathf.PI / 180),
                                               speed * Mathf.Sin(transform.rotation.eulerAngles.z * Mathf.PI / 180));
     }
 
     void Update()
     {
-        transform.Rotate(0, 0, Mathf.Sin((float)((GM.instance.count % 360) * Mathf.PI / 180f))/ 2);
+        transform.Rotate(0, 0, Mathf.Sin((GM.instance.count % 360) * Mathf.PI / 180f)/ 2);
         move_delta = new Vector2(speed * Mathf.Cos(transform.rotation.eulerAngles.z * Mathf.PI / 180),
                                               speed * Mathf.Sin(transform.rotation.eulerAngles.z * Mathf.PI / 180));
         transform.Translate(move_delta);

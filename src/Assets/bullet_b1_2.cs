@@ -7,7 +7,7 @@ public class bullet_b1_2 : MonoBehaviour
     void Start()
     {
         graze_flag = 1;
-        speed = GM.instance.e_bl_base_spd * (float)(0.5f + (float)GM.instance.stage / 300f);
+        speed = GM.instance.e_bl_base_spd * (0.5f + GM.instance.stage / 300f);
         move_delta = new Vector2(speed * Mathf.Cos(transform.rotation.eulerAngles.z * Mathf.PI / 180),
                                               speed * Mathf.Sin(transform.rotation.eulerAngles.z * Mathf.PI / 180));
     }

@@ -9,7 +9,7 @@ public class bullet_b1_3 : MonoBehaviour
     public ObjectPool<GameObject> e6_bl_pool;
     void Start()
     {
-        speed = GM.instance.e_bl_base_spd * (float)(1 + (float)GM.instance.stage / 160f);
+        speed = GM.instance.e_bl_base_spd * (1 + GM.instance.stage / 160f);
         graze_flag = 1;
     }
 

@@ -8,7 +8,7 @@ public class bullet_b1_3_1 : MonoBehaviour
     int graze_flag;
     void Start()
     {
-        speed = GM.instance.e_bl_base_spd * (float)(0.8f + (float)GM.instance.stage / 200f);
+        speed = GM.instance.e_bl_base_spd * (0.8f + GM.instance.stage / 200f);
         graze_flag = 1;
     }
 

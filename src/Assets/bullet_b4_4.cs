@@ -42,17 +42,17 @@ public class bullet_b4_4 : MonoBehaviour
             if (cnt < 90)
             {
                 speed += GM.instance.e_bl_base_spd * 0.005f;
-                if (speed >= GM.instance.e_bl_base_spd * (float)(0.6f + GM.instance.stage / 160f))
+                if (speed >= GM.instance.e_bl_base_spd * (0.6f + GM.instance.stage / 160f))
                 {
-                    speed = GM.instance.e_bl_base_spd * (0.6f + (float)GM.instance.stage / 160f);
+                    speed = GM.instance.e_bl_base_spd * (0.6f + GM.instance.stage / 160f);
                 }
             }
             else
             {
                 speed += GM.instance.e_bl_base_spd * 0.015f;
-                if (speed >= GM.instance.e_bl_base_spd * (float)(1 + GM.instance.stage / 160f))
+                if (speed >= GM.instance.e_bl_base_spd * (1 + GM.instance.stage / 160f))
                 {
-                    speed = GM.instance.e_bl_base_spd * (1 + (float)GM.instance.stage / 160f);
+                    speed = GM.instance.e_bl_base_spd * (1 + GM.instance.stage / 160f);
                 }
             }
         }
@@ -63,7 +63,7 @@ public class bullet_b4_4 : MonoBehaviour
                 speed += GM.instance.e_bl_base_spd * 0.01f;
                 if (speed >= GM.instance.e_bl_base_spd * (0.8f + GM.instance.stage / 80f))
                 {
-                    speed = GM.instance.e_bl_base_spd * (0.8f + (float)GM.instance.stage / 80);
+                    speed = GM.instance.e_bl_base_spd * (0.8f + GM.instance.stage / 80f);
                 }
             }
             else
@@ -71,7 +71,7 @@ public class bullet_b4_4 : MonoBehaviour
                 speed += GM.instance.e_bl_base_spd * 0.03f;
                 if (speed >= GM.instance.e_bl_base_spd * (1.5f + GM.instance.stage / 80f))
                 {
-                    speed = GM.instance.e_bl_base_spd * (1.5f + (float)GM.instance.stage / 80);
+                    speed = GM.instance.e_bl_base_spd * (1.5f + GM.instance.stage / 80f);
                 }
             }
         }

@@ -29,7 +29,7 @@ public class bullet_e_b0_2 : MonoBehaviour
 
         //一定フレームごとに子弾を生成
         //ステージ数が多いほど発射間隔が短くなる
-        if (GM.instance.count >= 180 && GM.instance.count % (60 - ((int)(GM.instance.stage - GM.instance.stage % 10) / 5)) == 0)
+        if (GM.instance.count >= 180 && GM.instance.count % (60 - ((GM.instance.stage - GM.instance.stage % 10) / 5)) == 0)
         {
 
             //角度を30°傾けて生成
