@@ -357,7 +357,7 @@ public class blshoot_enemy : MonoBehaviour
             for (int i = 0; i < 4 + ((GM.instance.stage - GM.instance.stage % 50) / 50); i++)
             {
                 GM.instance.e_bl_angle.eulerAngles = new Vector3(0.0f, 0.0f, (rnd_num + delta + ((80 * i) / (4 + ((GM.instance.stage - GM.instance.stage % 50) / 50))) + Mathf.Atan2(vangle.y, vangle.x) * 90 / Mathf.PI + (40 * i / (4 + ((GM.instance.stage - GM.instance.stage % 50) / 50)))));
-                GameObject bullet1 = Instantiate(bullet_enemy_2, rb2d_e.position, GM.instance.e_bl_angle);
+                Instantiate(bullet_enemy_2, rb2d_e.position, GM.instance.e_bl_angle);
             }
         }
     }
@@ -433,7 +433,7 @@ public class blshoot_enemy : MonoBehaviour
             for (int i = 0; i < 10 + ((GM.instance.stage - GM.instance.stage % 15) / 15); i++)
             {
                 GM.instance.e_bl_angle.eulerAngles = new Vector3(0.0f, 0.0f, (rnd_num + ((180 * i) / (10 + ((GM.instance.stage - GM.instance.stage % 15) / 15)))));
-                GameObject bullet1 = Instantiate(bullet_enemy_5, rb2d_e.position, GM.instance.e_bl_angle);
+                Instantiate(bullet_enemy_5, rb2d_e.position, GM.instance.e_bl_angle);
             }
         }
     }
@@ -514,31 +514,31 @@ public class blshoot_enemy : MonoBehaviour
                 vangle.x = rb2d_e.position.x + size * (Mathf.Cos(0.1f * Mathf.PI) + (Mathf.Cos(0.9f * Mathf.PI) - Mathf.Cos(0.1f * Mathf.PI)) * i / (10 + ((GM.instance.stage - GM.instance.stage % 15) / 15))) - GM.instance.enemy_position.x;
                 vangle.y = rb2d_e.position.y + size * Mathf.Sin(0.1f * Mathf.PI) - GM.instance.enemy_position.y;
                 GM.instance.e_bl_angle.eulerAngles = new Vector3(0.0f, 0.0f, Mathf.Atan2(vangle.y, vangle.x) * 90 / Mathf.PI);
-                GameObject bullet1 = Instantiate(bullet_enemy_7, b_position, GM.instance.e_bl_angle);
+                Instantiate(bullet_enemy_7, b_position, GM.instance.e_bl_angle);
 
                 b_position = new Vector2(rb2d_e.position.x + size * (Mathf.Cos(0.9f * Mathf.PI) + (Mathf.Cos(1.7f * Mathf.PI) - Mathf.Cos(0.9f * Mathf.PI)) * i / (10 + ((GM.instance.stage - GM.instance.stage % 15) / 15))), rb2d_e.position.y + size * (Mathf.Sin(0.9f * Mathf.PI) + (Mathf.Sin(1.7f * Mathf.PI) - Mathf.Sin(0.9f * Mathf.PI)) * i / (10 + ((GM.instance.stage - GM.instance.stage % 15) / 15))));
                 vangle.x = rb2d_e.position.x + size * (Mathf.Cos(0.9f * Mathf.PI) + (Mathf.Cos(1.7f * Mathf.PI) - Mathf.Cos(0.9f * Mathf.PI)) * i / (10 + ((GM.instance.stage - GM.instance.stage % 15) / 15))) - GM.instance.enemy_position.x;
                 vangle.y = rb2d_e.position.y + size * (Mathf.Sin(0.9f * Mathf.PI) + (Mathf.Sin(1.7f * Mathf.PI) - Mathf.Sin(0.9f * Mathf.PI)) * i / (10 + ((GM.instance.stage - GM.instance.stage % 15) / 15))) - GM.instance.enemy_position.y;
                 GM.instance.e_bl_angle.eulerAngles = new Vector3(0.0f, 0.0f, Mathf.Atan2(vangle.y, vangle.x) * 90 / Mathf.PI);
-                GameObject bullet2 = Instantiate(bullet_enemy_7, b_position, GM.instance.e_bl_angle);
+                Instantiate(bullet_enemy_7, b_position, GM.instance.e_bl_angle);
 
                 b_position = new Vector2(rb2d_e.position.x + size * (Mathf.Cos(1.7f * Mathf.PI) + (Mathf.Cos(0.5f * Mathf.PI) - Mathf.Cos(1.7f * Mathf.PI)) * i / (10 + ((GM.instance.stage - GM.instance.stage % 15) / 15))), rb2d_e.position.y + size * (Mathf.Sin(1.7f * Mathf.PI) + (Mathf.Sin(0.5f * Mathf.PI) - Mathf.Sin(1.7f * Mathf.PI)) * (i) / (10 + ((GM.instance.stage - GM.instance.stage % 15) / 15))));
                 vangle.x = rb2d_e.position.x + size * (Mathf.Cos(1.7f * Mathf.PI) + (Mathf.Cos(0.5f * Mathf.PI) - Mathf.Cos(1.7f * Mathf.PI)) * i / (10 + ((GM.instance.stage - GM.instance.stage % 15) / 15))) - GM.instance.enemy_position.x;
                 vangle.y = rb2d_e.position.y + size * (Mathf.Sin(1.7f * Mathf.PI) + (Mathf.Sin(0.5f * Mathf.PI) - Mathf.Sin(1.7f * Mathf.PI)) * i / (10 + ((GM.instance.stage - GM.instance.stage % 15) / 15))) - GM.instance.enemy_position.y;
                 GM.instance.e_bl_angle.eulerAngles = new Vector3(0.0f, 0.0f, Mathf.Atan2(vangle.y, vangle.x) * 90 / Mathf.PI);
-                GameObject bullet3 = Instantiate(bullet_enemy_7, b_position, GM.instance.e_bl_angle);
+                Instantiate(bullet_enemy_7, b_position, GM.instance.e_bl_angle);
 
                 b_position = new Vector2(rb2d_e.position.x + size * (Mathf.Cos(0.5f * Mathf.PI) + (Mathf.Cos(1.4f * Mathf.PI) - Mathf.Cos(0.5f * Mathf.PI)) * i / (10 + ((GM.instance.stage - GM.instance.stage % 15) / 15))), rb2d_e.position.y + size * (Mathf.Sin(0.5f * Mathf.PI) + (Mathf.Sin(1.4f * Mathf.PI) - Mathf.Sin(0.5f * Mathf.PI)) * i / (10 + ((GM.instance.stage - GM.instance.stage % 15) / 15))));
                 vangle.x = rb2d_e.position.x + size * (Mathf.Cos(0.5f * Mathf.PI) + (Mathf.Cos(1.4f * Mathf.PI) - Mathf.Cos(0.5f * Mathf.PI)) * i / (10 + ((GM.instance.stage - GM.instance.stage % 15) / 15))) - GM.instance.enemy_position.x;
                 vangle.y = rb2d_e.position.y + size * (Mathf.Sin(0.5f * Mathf.PI) + (Mathf.Sin(1.4f * Mathf.PI) - Mathf.Sin(0.5f * Mathf.PI)) * i / (10 + ((GM.instance.stage - GM.instance.stage % 15) / 15))) - GM.instance.enemy_position.y;
                 GM.instance.e_bl_angle.eulerAngles = new Vector3(0.0f, 0.0f, Mathf.Atan2(vangle.y, vangle.x) * 90 / Mathf.PI);
-                GameObject bullet4 = Instantiate(bullet_enemy_7, b_position, GM.instance.e_bl_angle);
+                Instantiate(bullet_enemy_7, b_position, GM.instance.e_bl_angle);
 
                 b_position = new Vector2(rb2d_e.position.x + size * (Mathf.Cos(1.4f * Mathf.PI) + (Mathf.Cos(0.1f * Mathf.PI) - Mathf.Cos(1.4f * Mathf.PI)) * i / (10 + ((GM.instance.stage - GM.instance.stage % 15) / 15))), rb2d_e.position.y + size * (Mathf.Sin(1.4f * Mathf.PI) + (Mathf.Sin(0.1f * Mathf.PI) - Mathf.Sin(1.4f * Mathf.PI)) * i / (10 + ((GM.instance.stage - GM.instance.stage % 15) / 15))));
                 vangle.x = rb2d_e.position.x + size * (Mathf.Cos(1.4f * Mathf.PI) + (Mathf.Cos(0.1f * Mathf.PI) - Mathf.Cos(1.4f * Mathf.PI)) * i / (10 + ((GM.instance.stage - GM.instance.stage % 15) / 15))) - GM.instance.enemy_position.x;
                 vangle.y = rb2d_e.position.y + size * (Mathf.Sin(1.4f * Mathf.PI) + (Mathf.Sin(0.1f * Mathf.PI) - Mathf.Sin(1.4f * Mathf.PI)) * i / (10 + ((GM.instance.stage - GM.instance.stage % 15) / 15))) - GM.instance.enemy_position.y;
                 GM.instance.e_bl_angle.eulerAngles = new Vector3(0.0f, 0.0f, Mathf.Atan2(vangle.y, vangle.x) * 90 / Mathf.PI);
-                GameObject bullet5 = Instantiate(bullet_enemy_7, b_position, GM.instance.e_bl_angle);
+                Instantiate(bullet_enemy_7, b_position, GM.instance.e_bl_angle);
             }
         }
         if (GM.instance.count >= 180 && GM.instance.count % (120 - ((GM.instance.stage - GM.instance.stage % 10) / 5)) == (120 - ((GM.instance.stage - GM.instance.stage % 10) / 5)) / 2)
@@ -551,31 +551,31 @@ public class blshoot_enemy : MonoBehaviour
                 vangle.x = rb2d_e.position.x + size * (Mathf.Cos(0.1f * Mathf.PI) + (Mathf.Cos(0.9f * Mathf.PI) - Mathf.Cos(0.1f * Mathf.PI)) * i / (10 + ((GM.instance.stage - GM.instance.stage % 15) / 15))) - GM.instance.enemy_position.x;
                 vangle.y = rb2d_e.position.y + size * Mathf.Sin(0.1f * Mathf.PI) - GM.instance.enemy_position.y;
                 GM.instance.e_bl_angle.eulerAngles = new Vector3(0.0f, 0.0f, Mathf.Atan2(vangle.y, vangle.x) * 90 / Mathf.PI);
-                GameObject bullet1 = Instantiate(bullet_enemy_8, b_position, GM.instance.e_bl_angle);
+                Instantiate(bullet_enemy_8, b_position, GM.instance.e_bl_angle);
 
                 b_position = new Vector2(rb2d_e.position.x + size * (Mathf.Cos(0.9f * Mathf.PI) + (Mathf.Cos(1.7f * Mathf.PI) - Mathf.Cos(0.9f * Mathf.PI)) * i / (10 + ((GM.instance.stage - GM.instance.stage % 15) / 15))), rb2d_e.position.y + size * (Mathf.Sin(0.9f * Mathf.PI) + (Mathf.Sin(1.7f * Mathf.PI) - Mathf.Sin(0.9f * Mathf.PI)) * i / (10 + ((GM.instance.stage - GM.instance.stage % 15) / 15))));
                 vangle.x = rb2d_e.position.x + size * (Mathf.Cos(0.9f * Mathf.PI) + (Mathf.Cos(1.7f * Mathf.PI) - Mathf.Cos(0.9f * Mathf.PI)) * i / (10 + ((GM.instance.stage - GM.instance.stage % 15) / 15))) - GM.instance.enemy_position.x;
                 vangle.y = rb2d_e.position.y + size * (Mathf.Sin(0.9f * Mathf.PI) + (Mathf.Sin(1.7f * Mathf.PI) - Mathf.Sin(0.9f * Mathf.PI)) * i / (10 + ((GM.instance.stage - GM.instance.stage % 15) / 15))) - GM.instance.enemy_position.y;
                 GM.instance.e_bl_angle.eulerAngles = new Vector3(0.0f, 0.0f, Mathf.Atan2(vangle.y, vangle.x) * 90 / Mathf.PI);
-                GameObject bullet2 = Instantiate(bullet_enemy_8, b_position, GM.instance.e_bl_angle);
+                Instantiate(bullet_enemy_8, b_position, GM.instance.e_bl_angle);
 
                 b_position = new Vector2(rb2d_e.position.x + size * (Mathf.Cos(1.7f * Mathf.PI) + (Mathf.Cos(0.5f * Mathf.PI) - Mathf.Cos(1.7f * Mathf.PI)) * i / (10 + ((GM.instance.stage - GM.instance.stage % 15) / 15))), rb2d_e.position.y + size * (Mathf.Sin(1.7f * Mathf.PI) + (Mathf.Sin(0.5f * Mathf.PI) - Mathf.Sin(1.7f * Mathf.PI)) * (i) / (10 + ((GM.instance.stage - GM.instance.stage % 15) / 15))));
                 vangle.x = rb2d_e.position.x + size * (Mathf.Cos(1.7f * Mathf.PI) + (Mathf.Cos(0.5f * Mathf.PI) - Mathf.Cos(1.7f * Mathf.PI)) * i / (10 + ((GM.instance.stage - GM.instance.stage % 15) / 15))) - GM.instance.enemy_position.x;
                 vangle.y = rb2d_e.position.y + size * (Mathf.Sin(1.7f * Mathf.PI) + (Mathf.Sin(0.5f * Mathf.PI) - Mathf.Sin(1.7f * Mathf.PI)) * i / (10 + ((GM.instance.stage - GM.instance.stage % 15) / 15))) - GM.instance.enemy_position.y;
                 GM.instance.e_bl_angle.eulerAngles = new Vector3(0.0f, 0.0f, Mathf.Atan2(vangle.y, vangle.x) * 90 / Mathf.PI);
-                GameObject bullet3 = Instantiate(bullet_enemy_8, b_position, GM.instance.e_bl_angle);
+                Instantiate(bullet_enemy_8, b_position, GM.instance.e_bl_angle);
 
                 b_position = new Vector2(rb2d_e.position.x + size * (Mathf.Cos(0.5f * Mathf.PI) + (Mathf.Cos(1.4f * Mathf.PI) - Mathf.Cos(0.5f * Mathf.PI)) * i / (10 + ((GM.instance.stage - GM.instance.stage % 15) / 15))), rb2d_e.position.y + size * (Mathf.Sin(0.5f * Mathf.PI) + (Mathf.Sin(1.4f * Mathf.PI) - Mathf.Sin(0.5f * Mathf.PI)) * i / (10 + ((GM.instance.stage - GM.instance.stage % 15) / 15))));
                 vangle.x = rb2d_e.position.x + size * (Mathf.Cos(0.5f * Mathf.PI) + (Mathf.Cos(1.4f * Mathf.PI) - Mathf.Cos(0.5f * Mathf.PI)) * i / (10 + ((GM.instance.stage - GM.instance.stage % 15) / 15))) - GM.instance.enemy_position.x;
                 vangle.y = rb2d_e.position.y + size * (Mathf.Sin(0.5f * Mathf.PI) + (Mathf.Sin(1.4f * Mathf.PI) - Mathf.Sin(0.5f * Mathf.PI)) * i / (10 + ((GM.instance.stage - GM.instance.stage % 15) / 15))) - GM.instance.enemy_position.y;
                 GM.instance.e_bl_angle.eulerAngles = new Vector3(0.0f, 0.0f, Mathf.Atan2(vangle.y, vangle.x) * 90 / Mathf.PI);
-                GameObject bullet4 = Instantiate(bullet_enemy_8, b_position, GM.instance.e_bl_angle);
+                Instantiate(bullet_enemy_8, b_position, GM.instance.e_bl_angle);
 
                 b_position = new Vector2(rb2d_e.position.x + size * (Mathf.Cos(1.4f * Mathf.PI) + (Mathf.Cos(0.1f * Mathf.PI) - Mathf.Cos(1.4f * Mathf.PI)) * i / (10 + ((GM.instance.stage - GM.instance.stage % 15) / 15))), rb2d_e.position.y + size * (Mathf.Sin(1.4f * Mathf.PI) + (Mathf.Sin(0.1f * Mathf.PI) - Mathf.Sin(1.4f * Mathf.PI)) * i / (10 + ((GM.instance.stage - GM.instance.stage % 15) / 15))));
                 vangle.x = rb2d_e.position.x + size * (Mathf.Cos(1.4f * Mathf.PI) + (Mathf.Cos(0.1f * Mathf.PI) - Mathf.Cos(1.4f * Mathf.PI)) * i / (10 + ((GM.instance.stage - GM.instance.stage % 15) / 15))) - GM.instance.enemy_position.x;
                 vangle.y = rb2d_e.position.y + size * (Mathf.Sin(1.4f * Mathf.PI) + (Mathf.Sin(0.1f * Mathf.PI) - Mathf.Sin(1.4f * Mathf.PI)) * i / (10 + ((GM.instance.stage - GM.instance.stage % 15) / 15))) - GM.instance.enemy_position.y;
                 GM.instance.e_bl_angle.eulerAngles = new Vector3(0.0f, 0.0f, Mathf.Atan2(vangle.y, vangle.x) * 90 / Mathf.PI);
-                GameObject bullet5 = Instantiate(bullet_enemy_8, b_position, GM.instance.e_bl_angle);
+                Instantiate(bullet_enemy_8, b_position, GM.instance.e_bl_angle);
             }
         }
     }
@@ -845,7 +845,7 @@ public class blshoot_enemy : MonoBehaviour
                 for (int i = 0; i < 4; i++)
                 {
                     GM.instance.e_bl_angle.eulerAngles = new Vector3(0.0f, 0.0f, (rnd_num + 45 - (30 * i)));
-                    GameObject bullet1 = Instantiate(lz_enemy_line_1, rb2d_e.position, GM.instance.e_bl_angle);
+                    Instantiate(lz_enemy_line_1, rb2d_e.position, GM.instance.e_bl_angle);
                 }
             }
             else
@@ -853,7 +853,7 @@ public class blshoot_enemy : MonoBehaviour
                 for (int i = 0; i < 5; i++)
                 {
                     GM.instance.e_bl_angle.eulerAngles = new Vector3(0.0f, 0.0f, (rnd_num + 50 - (25 * i)));
-                    GameObject bullet1 = Instantiate(lz_enemy_line_1, rb2d_e.position, GM.instance.e_bl_angle);
+                    Instantiate(lz_enemy_line_1, rb2d_e.position, GM.instance.e_bl_angle);
                 }
             }
         }
@@ -975,12 +975,12 @@ public class blshoot_enemy : MonoBehaviour
             if (GM.instance.count == 240)
             {
                 GM.instance.e_bl_angle.eulerAngles = new Vector3(0.0f, 0.0f, -90);
-                GameObject bullet1 = Instantiate(lz_enemy_line_2, rb2d_e.position, GM.instance.e_bl_angle);
+                Instantiate(lz_enemy_line_2, rb2d_e.position, GM.instance.e_bl_angle);
             }
             else if (GM.instance.count == 480)
             {
                 GM.instance.e_bl_angle.eulerAngles = new Vector3(0.0f, 0.0f, 90);
-                GameObject bullet1 = Instantiate(lz_enemy_line_1, rb2d_e.position, GM.instance.e_bl_angle);
+                Instantiate(lz_enemy_line_1, rb2d_e.position, GM.instance.e_bl_angle);
             }
             else if (GM.instance.count > 480 && GM.instance.count % 480 == 0)
             {
@@ -998,13 +998,13 @@ public class blshoot_enemy : MonoBehaviour
             if (((pt_flag == 0) || (pt_flag == 1)) && GM.instance.count % 480 == 0)
             {
                 GM.instance.e_bl_angle.eulerAngles = new Vector3(0.0f, 0.0f, 90);
-                GameObject bullet1 = Instantiate(lz_enemy_line_1, rb2d_e.position, GM.instance.e_bl_angle);
+                Instantiate(lz_enemy_line_1, rb2d_e.position, GM.instance.e_bl_angle);
                 pt_flag = pt_flag + 1;
             }
             else if (((pt_flag == 0) || (pt_flag == 1)) && GM.instance.count % 480 == 240)
             {
                 GM.instance.e_bl_angle.eulerAngles = new Vector3(0.0f, 0.0f, -90);
-                GameObject bullet1 = Instantiate(lz_enemy_line_2, rb2d_e.position, GM.instance.e_bl_angle);
+                Instantiate(lz_enemy_line_2, rb2d_e.position, GM.instance.e_bl_angle);
                 pt_flag = pt_flag + 1;
             }
             else if (GM.instance.count > 480 && GM.instance.count % 480 == 0)
@@ -1023,17 +1023,17 @@ public class blshoot_enemy : MonoBehaviour
             if (((pt_flag == 2) || (pt_flag == 3)) && GM.instance.count % 480 == 0)
             {
                 GM.instance.e_bl_angle.eulerAngles = new Vector3(0.0f, 0.0f, 0);
-                GameObject bullet1 = Instantiate(lz_enemy_line_1, rb2d_e.position, GM.instance.e_bl_angle);
+                Instantiate(lz_enemy_line_1, rb2d_e.position, GM.instance.e_bl_angle);
                 GM.instance.e_bl_angle.eulerAngles = new Vector3(0.0f, 0.0f, 90);
-                GameObject bullet2 = Instantiate(lz_enemy_line_1, rb2d_e.position, GM.instance.e_bl_angle);
+                Instantiate(lz_enemy_line_1, rb2d_e.position, GM.instance.e_bl_angle);
                 pt_flag = pt_flag + 1;
             }
             else if (((pt_flag == 2) || (pt_flag == 3)) && GM.instance.count % 480 == 240)
             {
                 GM.instance.e_bl_angle.eulerAngles = new Vector3(0.0f, 0.0f, 0);
-                GameObject bullet1 = Instantiate(lz_enemy_line_2, rb2d_e.position, GM.instance.e_bl_angle);
+                Instantiate(lz_enemy_line_2, rb2d_e.position, GM.instance.e_bl_angle);
                 GM.instance.e_bl_angle.eulerAngles = new Vector3(0.0f, 0.0f, -90);
-                GameObject bullet2 = Instantiate(lz_enemy_line_2, rb2d_e.position, GM.instance.e_bl_angle);
+                Instantiate(lz_enemy_line_2, rb2d_e.position, GM.instance.e_bl_angle);
                 pt_flag = pt_flag + 1;
             }
             else if (GM.instance.count > 480 && GM.instance.count % 480 == 0)
@@ -1058,9 +1058,9 @@ public class blshoot_enemy : MonoBehaviour
                 if (GM.instance.count % 480 == 0)
                 {
                     GM.instance.e_bl_angle.eulerAngles = new Vector3(0.0f, 0.0f, 0);
-                    GameObject bullet1 = Instantiate(lz_enemy_line_1, rb2d_e.position, GM.instance.e_bl_angle);
+                    Instantiate(lz_enemy_line_1, rb2d_e.position, GM.instance.e_bl_angle);
                     GM.instance.e_bl_angle.eulerAngles = new Vector3(0.0f, 0.0f, 90);
-                    GameObject bullet2 = Instantiate(lz_enemy_line_1, rb2d_e.position, GM.instance.e_bl_angle);
+                    Instantiate(lz_enemy_line_1, rb2d_e.position, GM.instance.e_bl_angle);
                     pt_flag = pt_flag + 1;
                     return;
                 }
@@ -1070,9 +1070,9 @@ public class blshoot_enemy : MonoBehaviour
                 if (GM.instance.count % 480 == 240)
                 {
                     GM.instance.e_bl_angle.eulerAngles = new Vector3(0.0f, 0.0f, 0);
-                    GameObject bullet1 = Instantiate(lz_enemy_line_2, rb2d_e.position, GM.instance.e_bl_angle);
+                    Instantiate(lz_enemy_line_2, rb2d_e.position, GM.instance.e_bl_angle);
                     GM.instance.e_bl_angle.eulerAngles = new Vector3(0.0f, 0.0f, -90);
-                    GameObject bullet2 = Instantiate(lz_enemy_line_2, rb2d_e.position, GM.instance.e_bl_angle);
+                    Instantiate(lz_enemy_line_2, rb2d_e.position, GM.instance.e_bl_angle);
                     pt_flag = pt_flag + 1;
                     return;
                 }
