@@ -42,9 +42,9 @@ public class bullet_b1_1_1 : MonoBehaviour
             for(int i = 0; i < 2 + (GM.instance.stage - GM.instance.stage % 40) / 40; i++)
             {
                 GM.instance.e_bl_angle.eulerAngles = new Vector3(0, 0, rnd_num + 180 * i / (2 + (GM.instance.stage - GM.instance.stage % 40) / 40));
-                GameObject dl = e10_sub_bl_pool.Get();
-                dl.transform.position = gameObject.transform.position;
-                dl.transform.eulerAngles = new Vector3(0, 0, rnd_num + 180 * i / (2 + (GM.instance.stage - GM.instance.stage % 40) / 40));
+                GameObject sub_bl = e10_sub_bl_pool.Get();
+                sub_bl.transform.position = gameObject.transform.position;
+                sub_bl.transform.eulerAngles = new Vector3(0, 0, rnd_num + 180 * i / (2 + (GM.instance.stage - GM.instance.stage % 40) / 40));
             }
             cnt = 0;
             graze_flag = 1;

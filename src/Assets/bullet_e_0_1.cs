@@ -46,9 +46,9 @@ public class bullet_e_0_1: MonoBehaviour
             for (int i = 0; i < 5; i++)
             {
                 GM.instance.e_bl_angle.eulerAngles = new Vector3(0,0,rnd_num + 180 * i / 5);
-                GameObject dl = e17_sub_bl_pool.Get();
-                dl.transform.position = gameObject.transform.position;
-                dl.transform.eulerAngles = new Vector3(0, 0, rnd_num + 180 * i / 5);
+                GameObject sub_bl = e17_sub_bl_pool.Get();
+                sub_bl.transform.position = gameObject.transform.position;
+                sub_bl.transform.eulerAngles = new Vector3(0, 0, rnd_num + 180 * i / 5);
             }
             graze_flag = 1;
             e17_bl_pool.Release(this.gameObject);

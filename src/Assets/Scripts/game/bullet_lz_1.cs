@@ -32,9 +32,9 @@ public class bullet_lz_1 : MonoBehaviour
 
         e11_sub_bl_pool = new ObjectPool<GameObject>(() =>
         {
-            var pool = Instantiate(sub_lz, GM.instance.char_position, GM.instance.e_bl_angle);
-            pool.AddComponent<bullet_lz_1_sub>().e11_sub_bl_pool = e11_sub_bl_pool;
-            return pool;
+            var bl_lz_sub_bl = Instantiate(sub_lz, GM.instance.char_position, GM.instance.e_bl_angle);
+            bl_lz_sub_bl.AddComponent<bullet_lz_1_sub>().e11_sub_bl_pool = e11_sub_bl_pool;
+            return bl_lz_sub_bl;
         },
         actionOnGet: (target) => target.SetActive(true),
         actionOnRelease: (target) => target.SetActive(false),
